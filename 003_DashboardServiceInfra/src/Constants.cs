@@ -1,12 +1,14 @@
+using System.Configuration;
+
 namespace DashboardService.Infra
 {
     public static class Constants
     {
         /// <summary>
         /// Base address for all API calls; the trailing slash lets relative paths like URLGetCNPJ
-        /// append rather than replace the last segment.
+        /// append rather than replace the last segment. The appSetting UrlApi overrides it.
         /// </summary>
-        public static string UrlApi => "https://api-dashboard.example/";
+        public static string UrlApi => ConfigurationManager.AppSettings["UrlApi"] ?? "https://api-dashboard.example/";
 
         public static string UrlAtualizar => "https://atualizador.example/";
 

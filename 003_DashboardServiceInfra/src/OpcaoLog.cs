@@ -9,6 +9,8 @@ namespace DashboardService.Infra
         Erro,
         Fatal,
         Info,
-        Warn
+        Warn,
+        Servico,
+        ErroApi
     }
 }

@@ -1,6 +1,5 @@
 using DashboardService.Dominio.Contexto;
 using DashboardService.Infra;
-using DashboardService.Infra.Validacao;
 using DashboardService.Negocio.Dtos.BeldaRia;
 using pb = DashboardService.Dominio.Entidade;
 using System;
