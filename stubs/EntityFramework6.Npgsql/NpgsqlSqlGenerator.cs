@@ -181,7 +181,18 @@ namespace Npgsql
                 case DbExpressionKind.IsEmpty:
                     return "(NOT EXISTS (" + Consulta(((DbIsEmptyExpression)e).Argument) + "))";
                 case DbExpressionKind.In:
+                    // A list of constants goes as one array parameter, so its length is not bound by
+                    // PostgreSQL's limit on the number of parameters.
                     var dentro = (DbInExpression)e;
+                    if (dentro.List.All(i => i is DbConstantExpression))
+                    {
+                        var valores = dentro.List.Select(i => ((DbConstantExpression)i).Value).ToList();
+                        var lista = Array.CreateInstance(valores[0].GetType(), valores.Count);
+                        for (var i = 0; i < valores.Count; i++) lista.SetValue(valores[i], i);
+                        var nomeLista = "c" + _command.Parameters.Count;
+                        _command.Parameters.Add(new NpgsqlParameter(nomeLista, lista));
+                        return "(" + Expressao(dentro.Item) + " = ANY(@" + nomeLista + "))";
+                    }
                     return "(" + Expressao(dentro.Item) + " IN (" + string.Join(", ", dentro.List.Select(Expressao)) + "))";
                 case DbExpressionKind.Function:
                     return Funcao((DbFunctionExpression)e);
