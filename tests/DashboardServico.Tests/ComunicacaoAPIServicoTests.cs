@@ -31,16 +31,10 @@ namespace DashboardServico.Tests
             BancoTeste.Executar("INSERT INTO data.cidade VALUES (1, 'São Paulo', '3550308', @p0, @p0)", _antes);
             BancoTeste.Executar("INSERT INTO data.visitador (codigovisitador, nomevisitador, dt_alter, dt_creation) VALUES (7, 'Visitador', @p0, @p0)", _antes);
             BancoTeste.Executar("INSERT INTO data.produto (codigogrupo, codigoproduto, descricaoproduto, dt_alter, dt_creation) VALUES (3, 120, 'Produto', @p0, @p0)", _antes);
-            const string venda = "INSERT INTO data.venda (numerovenda, codigocliente, codigoconvenio, codigofilial, codigovendedor, codigovisitador, percentualacrescimovenda, "
-                + "percentualdescontovenda, statusorcamentovenda, orcamentovenda, statusvenda, valoracrescimovenda, valordescontovenda, valorliquidovenda, valortotalvenda, "
-                + "dt_alter, dataemissaovenda, dt_creation) VALUES (@p0, 9, 0, 1, 4, 7, 0, 0, 0, 0, 1, 0, 0, 50, 50, @p1, @p1, @p1)";
-            BancoTeste.Executar(venda, 1L, _antes);
-            BancoTeste.Executar(venda, 2L, _antes.AddYears(-2));
-            const string item = "INSERT INTO data.itemvenda (sequenciaitemvenda, numerovenda, codigogrupo, codigoproduto, percentualacrescimoitemvenda, percentualcomissaoitem, "
-                + "percentualdescontoitemvenda, quantidadeitemvenda, valoracrescimoitemvenda, valordescontoitemvenda, valorliquidovendaitem, valorvendaitemvenda, dt_creation) "
-                + "VALUES (1, @p0, 3, 120, 0, 0, 0, 1, 0, 0, 50, 50, @p1)";
-            BancoTeste.Executar(item, 1L, _antes);
-            BancoTeste.Executar(item, 2L, _antes);
+            BancoTeste.Executar(BancoTeste.Venda, 1L, _antes, _antes);
+            BancoTeste.Executar(BancoTeste.Venda, 2L, _antes.AddYears(-2), _antes.AddYears(-2));
+            BancoTeste.Executar(BancoTeste.ItemVenda, 1L, _antes);
+            BancoTeste.Executar(BancoTeste.ItemVenda, 2L, _antes);
             BancoTeste.Executar("INSERT INTO data.notafiscalentrada VALUES ('1', 100, 5, 5, @p0, 1, 90, @p0, @p0)", _antes);
             BancoTeste.Executar("INSERT INTO data.itemnotafiscalentrada (serienota, numeronota, horaoperacao, dataoperacao, codigofornecedor, idnotafiscalentrada, codigogrupo, "
                 + "codigoproduto, dt_creation) VALUES ('1', 100, @p0, @p0, 5, 5, 3, 120, @p0), ('1', 101, @p0, @p0, 5, 9, 3, 120, @p0)", _antes);

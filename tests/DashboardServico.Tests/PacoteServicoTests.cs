@@ -95,11 +95,8 @@ namespace DashboardServico.Tests
         public void MontarPacoteVenda_ultimoSaldoSaldoDiarioEComprasNumeradas()
         {
             var ontem = _agora.Date.AddDays(-1).AddHours(10);
-            const string venda = "INSERT INTO data.venda (numerovenda, codigocliente, codigoconvenio, codigofilial, codigovendedor, codigovisitador, percentualacrescimovenda, percentualdescontovenda, statusorcamentovenda, "
-                + "orcamentovenda, statusvenda, valoracrescimovenda, valordescontovenda, valorliquidovenda, valortotalvenda, dt_alter, dataemissaovenda, dt_creation) "
-                + "VALUES (@p0, 9, 0, 1, 4, 7, 0, 0, 0, 0, 1, 0, 0, 50, 50, @p1, @p2, @p2)";
-            BancoTeste.Executar(venda, 1L, null, _agora);
-            BancoTeste.Executar(venda, 2L, _agora, _antigo);
+            BancoTeste.Executar(BancoTeste.Venda, 1L, null, _agora);
+            BancoTeste.Executar(BancoTeste.Venda, 2L, _agora, _antigo);
             const string movimento = "INSERT INTO data.movimentoproduto (codigomovimentoproduto, ajustemovimentoproduto, codigogrupo, codigoproduto, "
                 + "saldoproduto, codigofilial, dt_alter, dt_creation, datahoramovimentoproduto, valorcustoproduto) VALUES (@p0, 0, 3, 120, @p1, 1, @p2, @p2, @p2, 4)";
             BancoTeste.Executar(movimento, 1L, 10m, ontem);
@@ -119,11 +116,8 @@ namespace DashboardServico.Tests
         [Fact]
         public void MontarPacoteProdutos_soDasVendasEComprasPedidas()
         {
-            const string item = "INSERT INTO data.itemvenda (sequenciaitemvenda, numerovenda, codigogrupo, codigoproduto, percentualacrescimoitemvenda, percentualcomissaoitem, "
-                + "percentualdescontoitemvenda, quantidadeitemvenda, valoracrescimoitemvenda, valordescontoitemvenda, valorliquidovendaitem, valorvendaitemvenda, dt_creation) "
-                + "VALUES (1, @p0, 3, 120, 0, 0, 0, 2, 0, 0, 20, 20, @p1)";
-            BancoTeste.Executar(item, 1L, _agora);
-            BancoTeste.Executar(item, 2L, _agora);
+            BancoTeste.Executar(BancoTeste.ItemVenda, 1L, _agora);
+            BancoTeste.Executar(BancoTeste.ItemVenda, 2L, _agora);
             BancoTeste.Executar("INSERT INTO data.formulavenda (numeroformula, numerovenda, percentualacrescimoformula, percentualcomissaoformula, percentualdescontoformula, "
                 + "valoracrescimoformula, valordescontoformula, valorliquidoformula, valorliquidovendaformula, valorvendaformula, quantidadevezesformula, statusformula, "
                 + "codigoforma, dt_creation) VALUES (1, 1, 0, 0, 0, 0, 0, 30, 30, 30, 1, 0, 1, @p0)", _agora);
