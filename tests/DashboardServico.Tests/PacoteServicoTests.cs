@@ -101,7 +101,8 @@ namespace DashboardServico.Tests
                 + "saldoproduto, codigofilial, dt_alter, dt_creation, datahoramovimentoproduto, valorcustoproduto) VALUES (@p0, 0, 3, 120, @p1, 1, @p2, @p2, @p2, 4)";
             BancoTeste.Executar(movimento, 1L, 10m, ontem);
             BancoTeste.Executar(movimento, 2L, 7m, _agora.AddMinutes(-5));
-            BancoTeste.Executar("INSERT INTO data.notafiscalentrada VALUES ('1', 100, 5, 5, @p0, 1, 90, @p0, @p0), ('1', 101, 5, NULL, @p0, 1, 30, NULL, @p0)", _agora);
+            BancoTeste.Executar("INSERT INTO data.notafiscalentrada VALUES ('1', 100, 5, 5, @p0, 1, 90, NULL, @p0), ('1', 101, 5, NULL, @p0, 1, 30, @p0, @p0), "
+                + "('1', 102, 5, NULL, @p0, 1, 10, NULL, @p0)", _agora);
 
             var pacote = new PacoteServico().MontarPacoteVenda(_agora.AddHours(-1), Conta, 0, false, false, _agora.Date);
             var saldoDia = new PacoteServico().MontarPacoteVenda(ontem.Date, Conta, 0, false, false).MovimentoEstoqueDto;
@@ -110,7 +111,7 @@ namespace DashboardServico.Tests
             Assert.Equal(7m, pacote.EstoquesDto.Single().Saldo);
             Assert.Equal(new[] { 10m, 7m }, saldoDia.Select(m => m.Saldo));
             Assert.Equal(4m, saldoDia[0].ValorCusto);
-            Assert.Equal(new[] { "5", "6" }, pacote.ComprasDto.Select(c => c.IntegracaoId));
+            Assert.Equal(new[] { "5", "6", "7" }, pacote.ComprasDto.Select(c => c.IntegracaoId));
         }
 
         [Fact]

@@ -21,8 +21,8 @@ namespace DashboardService.Negocio.Servico.Integracao
                     // The highest Id is read once, before any rows are changed.
                     var maxId = ds.NotaFiscalentrada.Max(f => f.Id);
 
-                    // Invoices missing either a change date or an Id are selected, and both values
-                    // are overwritten, even on rows that already had one of them.
+                    // Invoices missing either a change date or an Id are selected; each is stamped,
+                    // and one without an Id gets the next number after the highest.
                     var semData = ds.NotaFiscalentrada.Where(x => !x.DataAlteracao.HasValue || !x.Id.HasValue).ToList();
 
                     if (semData.Count > 0)
@@ -30,7 +30,7 @@ namespace DashboardService.Negocio.Servico.Integracao
                         foreach (var item in semData)
                         {
                             item.DataAlteracao = DateTime.Now;
-                            item.Id = maxId + 1;
+                            item.Id = item.Id ?? ++maxId;
                             ds.SaveChanges();
                         }
                     }
