@@ -114,14 +114,19 @@ namespace Npgsql
             var agregados = grupo.Aggregates.Cast<DbFunctionAggregate>().Select(a =>
                 "CAST(" + a.Function.Name.ToUpperInvariant() + "(" + (a.Distinct ? "DISTINCT " : "") + Expressao(a.Arguments[0]) + ") AS " + Tipo(a.ResultType) + ")");
             var colunas = chaves.Concat(agregados).Select((c, i) => c + " AS " + Nome(linha.Properties[i].Name));
-            var origem = "(" + Consulta(grupo.Input.Expression) + ") AS " + Nome(grupo.Input.VariableName);
-            return "SELECT " + string.Join(", ", colunas) + " FROM " + origem + (chaves.Count > 0 ? " GROUP BY " + string.Join(", ", chaves) : "");
+            return "SELECT " + string.Join(", ", colunas) + " FROM " + Origem(grupo.Input.Expression, grupo.Input.VariableName)
+                + (chaves.Count > 0 ? " GROUP BY " + string.Join(", ", chaves) : "");
         }
 
         private string Origem(DbExpressionBinding binding)
         {
-            var origem = binding.Expression is DbScanExpression scan ? Tabela(scan) : "(" + Consulta(binding.Expression) + ")";
-            return origem + " AS " + Nome(binding.VariableName);
+            return Origem(binding.Expression, binding.VariableName);
+        }
+
+        private string Origem(DbExpression expressao, string variavel)
+        {
+            var origem = expressao is DbScanExpression scan ? Tabela(scan) : "(" + Consulta(expressao) + ")";
+            return origem + " AS " + Nome(variavel);
         }
 
         private string Colunas(DbExpression projecao)

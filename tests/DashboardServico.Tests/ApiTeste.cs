@@ -30,7 +30,7 @@ namespace DashboardServico.Tests
             EsperarPorta(Porta);
         }
 
-        public static void EsperarPorta(int porta)
+        private static void EsperarPorta(int porta)
         {
             for (var i = 0; i < 100; i++)
             {
