@@ -23,15 +23,11 @@ namespace DashboardServico.Tests
                 + "data.movimentoproduto, data.produto, data.unidade, data.grupo, data.notafiscalentrada, data.itemnotafiscalentrada");
         }
 
-        /// <summary>A sale with its non-null columns filled: @p0 number, @p1 change date, @p2 emission and creation.</summary>
-        public const string Venda = "INSERT INTO data.venda (numerovenda, codigocliente, codigoconvenio, codigofilial, codigovendedor, codigovisitador, "
-            + "percentualacrescimovenda, percentualdescontovenda, statusorcamentovenda, orcamentovenda, statusvenda, valoracrescimovenda, valordescontovenda, "
-            + "valorliquidovenda, valortotalvenda, dt_alter, dataemissaovenda, dt_creation) VALUES (@p0, 9, 0, 1, 4, 7, 0, 0, 0, 0, 1, 0, 0, 50, 50, @p1, @p2, @p2)";
+        /// <summary>A sale with the schema's defaults: @p0 number, @p1 change date, @p2 emission and creation.</summary>
+        public const string Venda = "INSERT INTO data.venda (numerovenda, codigocliente, dt_alter, dataemissaovenda, dt_creation) VALUES (@p0, 9, @p1, @p2, @p2)";
 
         /// <summary>Item 1 of sale @p0, created at @p1.</summary>
-        public const string ItemVenda = "INSERT INTO data.itemvenda (sequenciaitemvenda, numerovenda, codigogrupo, codigoproduto, percentualacrescimoitemvenda, "
-            + "percentualcomissaoitem, percentualdescontoitemvenda, quantidadeitemvenda, valoracrescimoitemvenda, valordescontoitemvenda, valorliquidovendaitem, "
-            + "valorvendaitemvenda, dt_creation) VALUES (1, @p0, 3, 120, 0, 0, 0, 1, 0, 0, 50, 50, @p1)";
+        public const string ItemVenda = "INSERT INTO data.itemvenda (sequenciaitemvenda, numerovenda, codigogrupo, codigoproduto, dt_creation) VALUES (1, @p0, 3, 120, @p1)";
 
         /// <summary>Runs SQL whose values go as @p0, @p1…</summary>
         public static object Executar(string sql, params object[] valores)

@@ -89,6 +89,7 @@ namespace DashboardServico.Tests
             Assert.Equal(new[] { "3-120", "3-121" }, sql.Select(p => p.IntegracaoId));
             Assert.Equal(new decimal?[] { 10, 11, 12 }, new[] { sql[0].ValorCusto, sql[0].ValorCustoReferencia, sql[0].ValorCustoMedio });
             Assert.Null(sql[1].EstoqueMinimo);
+            Assert.Equal("Sem data", sql[0].Descricao);
         }
 
         [Fact]
@@ -119,11 +120,9 @@ namespace DashboardServico.Tests
         {
             BancoTeste.Executar(BancoTeste.ItemVenda, 1L, _agora);
             BancoTeste.Executar(BancoTeste.ItemVenda, 2L, _agora);
-            BancoTeste.Executar("INSERT INTO data.formulavenda (numeroformula, numerovenda, percentualacrescimoformula, percentualcomissaoformula, percentualdescontoformula, "
-                + "valoracrescimoformula, valordescontoformula, valorliquidoformula, valorliquidovendaformula, valorvendaformula, quantidadevezesformula, statusformula, "
-                + "codigoforma, dt_creation) VALUES (1, 1, 0, 0, 0, 0, 0, 30, 30, 30, 1, 0, 1, @p0)", _agora);
-            BancoTeste.Executar("INSERT INTO data.itemformulavenda (codigogrupo, codigoproduto, numerovenda, numeroformula, sequenciaitemformulavenda, quantidadecalculada, dt_creation) "
-                + "VALUES (3, 120, 1, 1, 1, 2, @p0), (3, 120, 2, 1, 1, 2, @p0)", _agora);
+            BancoTeste.Executar("INSERT INTO data.formulavenda (numeroformula, numerovenda, codigoforma) VALUES (1, 1, 1)");
+            BancoTeste.Executar("INSERT INTO data.itemformulavenda (codigogrupo, codigoproduto, numerovenda, numeroformula, sequenciaitemformulavenda) "
+                + "VALUES (3, 120, 1, 1, 1), (3, 120, 2, 1, 1)");
             BancoTeste.Executar("INSERT INTO data.itemnotafiscalentrada (serienota, numeronota, horaoperacao, dataoperacao, codigofornecedor, idnotafiscalentrada, codigogrupo, "
                 + "codigoproduto, dt_creation) VALUES ('1', 101, @p0, @p0, 5, 6, 3, 120, @p0), ('1', 100, @p0, @p0, 5, 5, 3, 121, @p0)", _agora);
             var servico = new PacoteServico();
