@@ -136,5 +136,24 @@ namespace DashboardServico.Tests
             Assert.Equal(6, pacote.ItensCompraDto.Single().NotaEntradaId);
             Assert.False(vazio.Valid());
         }
+
+        [Fact]
+        public void MontarPacoteProdutos_paginasSemRepetirNemPerderLinhas()
+        {
+            BancoTeste.Executar("INSERT INTO data.itemvenda (sequenciaitemvenda, numerovenda) SELECT g, g % 3 FROM generate_series(1, 201) g");
+            BancoTeste.Executar("INSERT INTO data.formulavenda (numeroformula, numerovenda) SELECT g, g % 3 FROM generate_series(1, 201) g");
+            BancoTeste.Executar("INSERT INTO data.itemformulavenda (codigogrupo, codigoproduto, numerovenda, numeroformula, sequenciaitemformulavenda) "
+                + "SELECT 3, 120, g % 3, g, 1 FROM generate_series(1, 201) g");
+            BancoTeste.Executar("INSERT INTO data.itemnotafiscalentrada (serienota, numeronota, horaoperacao, dataoperacao, codigofornecedor, idnotafiscalentrada, "
+                + "codigoproduto, dt_creation) SELECT '1', 100, @p0 + g * interval '1 second', @p0, 5, 6, g, @p0 + g % 3 * interval '1 second' FROM generate_series(1, 201) g", _agora);
+            var servico = new PacoteServico();
+
+            var paginas = new[] { 0, 100, 200 }.Select(skip => servico.MontarPacoteProdutos(new List<long> { 0, 1, 2 }, Conta, skip, new List<int> { 6 })).ToList();
+
+            Assert.Equal(201, paginas.SelectMany(p => p.ItensDto).Select(i => i.CodigoVenda + "/" + i.IntegracaoId).Distinct().Count());
+            Assert.Equal(201, paginas.SelectMany(p => p.FormulasDto).Select(f => f.IntegracaoId).Distinct().Count());
+            Assert.Equal(201, paginas.SelectMany(p => p.ItensFormulaVendaDto).Select(i => i.CodigoFormulaVenda).Distinct().Count());
+            Assert.Equal(201, paginas.SelectMany(p => p.ItensCompraDto).Select(i => i.CodigoProduto).Distinct().Count());
+        }
     }
 }

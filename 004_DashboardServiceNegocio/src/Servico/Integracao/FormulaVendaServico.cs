@@ -24,13 +24,12 @@ namespace DashboardService.Negocio.Servico.Integracao
 					// CodigoVenda, so the number of sale codes passed in sets the size of that
 					// list. An empty list matches no formula and returns an empty page.
 					return (from fomulaVenda in cxt.FormulaVenda.AsNoTracking()
-							.Where(x => listaVenda.Contains(x.CodigoVenda)).OrderBy(x => x.CodigoVenda).Skip(skip).Take(Constants.GetRegistro)
+							.Where(x => listaVenda.Contains(x.CodigoVenda)).OrderBy(x => x.CodigoVenda).ThenBy(x => x.CodigoFormulaVenda).Skip(skip).Take(Constants.GetRegistro)
 							select new FormulaVendaDto
 							{
-								// Ordering is by sale code only, so formulas of the same sale have
-								// no fixed order between them and paging with Skip may vary within
-								// a sale. Long codes are cast to int before ToString, so a value
-								// above int.MaxValue does not keep its digits.
+								// Ordering is by sale code and then formula code, so paging with Skip
+								// keeps one order within a sale. Long codes are cast to int before
+								// ToString, so a value above int.MaxValue does not keep its digits.
 								IntegracaoId = ((int)fomulaVenda.CodigoFormulaVenda).ToString(),
 								CodigoVenda = ((int)fomulaVenda.CodigoVenda).ToString(),
 								CodigoMedico = ((int)fomulaVenda.CodigoMedico).ToString(),

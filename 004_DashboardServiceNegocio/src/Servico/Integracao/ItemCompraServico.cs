@@ -25,11 +25,13 @@ namespace DashboardService.Negocio.Servico.Integracao
                 try
                 {
                     // The ordering must come before Skip and Take, because Entity Framework only
-                    // pages an ordered query.
+                    // pages an ordered query; it ends on the item's key, so every page sees one order.
                     var itensCompra = _context.ItemNotaFiscalEntrada
                             .AsNoTracking()
                             .Where(x => listaCompra.Contains(x.NotaEntradaId))
                             .OrderBy(x => x.DataDeCadastro)
+                            .ThenBy(x => x.Serie).ThenBy(x => x.Numero).ThenBy(x => x.CodigoFornecedor).ThenBy(x => x.DataOperacao)
+                            .ThenBy(x => x.HoraOperacao).ThenBy(x => x.CodigoGrupo).ThenBy(x => x.CodigoProduto)
                             .Skip(skip)
                             .Take(Constants.GetRegistro);
 

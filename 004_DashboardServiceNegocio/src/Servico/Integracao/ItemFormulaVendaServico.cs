@@ -29,6 +29,8 @@ namespace DashboardService.Negocio.Servico.Integracao
                     return _context.ItemFormulaVenda
                             .Where(x => listaVenda.Contains(x.CodigoVenda))
                             .OrderBy(x => x.CodigoVenda)
+                            .ThenBy(x => x.CodigoFormulaVenda).ThenBy(x => x.SequenciaItemFormulaVenda)
+                            .ThenBy(x => x.CodigoGrupo).ThenBy(x => x.CodigoProduto)
                             .Skip(skip)
                             .Take(Constants.GetRegistro)
                             .Select(item => new ItemFormulaVendaDto

@@ -34,6 +34,7 @@ namespace DashboardService.Negocio.Servico.Integracao
                             .AsNoTracking()
                             .Where(iv => listaVenda.Contains(iv.CodigoVenda))
                             .OrderBy(x => x.CodigoVenda)
+                            .ThenBy(x => x.CodigoItemVenda)
                             .Skip(skip)
                             .Take(Constants.GetRegistro)
                             .Select(itemVenda => new ItemVendaDto
