@@ -89,4 +89,4 @@ CREATE TABLE data.itemnotafiscalentrada (serienota text, numeronota bigint, hora
     codigofornecedor integer, idnotafiscalentrada integer NOT NULL DEFAULT 0, codigogrupo bigint NOT NULL DEFAULT 0,
     codigoproduto bigint NOT NULL DEFAULT 0, quantidadeunidadeestoque numeric, valorunitarioitementrada numeric,
     valortotalitementrada numeric, dt_alter timestamp, dt_creation timestamp NOT NULL DEFAULT now(),
-    PRIMARY KEY (serienota, numeronota, horaoperacao, dataoperacao, codigofornecedor));
+    PRIMARY KEY (serienota, numeronota, horaoperacao, dataoperacao, codigofornecedor, codigogrupo, codigoproduto));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DashboardService.Dominio.Contexto;
 using DashboardService.Negocio.Servico;
 using DashboardService.Negocio.Servico.Integracao;
 using Xunit;
@@ -124,7 +125,7 @@ namespace DashboardServico.Tests
             BancoTeste.Executar("INSERT INTO data.itemformulavenda (codigogrupo, codigoproduto, numerovenda, numeroformula, sequenciaitemformulavenda) "
                 + "VALUES (3, 120, 1, 1, 1), (3, 120, 2, 1, 1)");
             BancoTeste.Executar("INSERT INTO data.itemnotafiscalentrada (serienota, numeronota, horaoperacao, dataoperacao, codigofornecedor, idnotafiscalentrada, codigogrupo, "
-                + "codigoproduto, dt_creation) VALUES ('1', 101, @p0, @p0, 5, 6, 3, 120, @p0), ('1', 100, @p0, @p0, 5, 5, 3, 121, @p0)", _agora);
+                + "codigoproduto, dt_creation) VALUES ('1', 101, @p0, @p0, 5, 6, 3, 120, @p0), ('1', 101, @p0, @p0, 5, 6, 3, 121, @p0), ('1', 100, @p0, @p0, 5, 5, 3, 121, @p0)", _agora);
             var servico = new PacoteServico();
 
             var pacote = servico.MontarPacoteProdutos(new List<long> { 1 }, Conta, 0, new List<int> { 6 });
@@ -133,8 +134,12 @@ namespace DashboardServico.Tests
             Assert.Equal("1", pacote.ItensDto.Single().CodigoVenda);
             Assert.Equal("1", pacote.FormulasDto.Single().CodigoVenda);
             Assert.Equal("1", pacote.ItensFormulaVendaDto.Single().CodigoVenda);
-            Assert.Equal(6, pacote.ItensCompraDto.Single().NotaEntradaId);
+            Assert.Equal(new[] { "6/120", "6/121" }, pacote.ItensCompraDto.Select(i => i.NotaEntradaId + "/" + i.CodigoProduto));
             Assert.False(vazio.Valid());
+            using (var contexto = new Contexto())
+            {
+                Assert.Equal(new long[] { 120, 121 }, contexto.ItemNotaFiscalEntrada.Where(i => i.NotaEntradaId == 6).ToList().Select(i => i.CodigoProduto).OrderBy(p => p));
+            }
         }
 
         [Fact]
