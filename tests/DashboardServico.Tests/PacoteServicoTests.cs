@@ -114,6 +114,10 @@ namespace DashboardServico.Tests
             Assert.Equal(new[] { 10m, 7m }, saldoDia.Select(m => m.Saldo));
             Assert.Equal(4m, saldoDia[0].ValorCusto);
             Assert.Equal(new[] { "5", "6", "7" }, pacote.ComprasDto.Select(c => c.IntegracaoId));
+
+            // With no invoice numbered yet, each one is numbered from 1.
+            BancoTeste.Executar("UPDATE data.notafiscalentrada SET idnotafiscalentrada = NULL");
+            Assert.Equal(new[] { "1", "2", "3" }, new CompraServico().Get(_agora, 0, true, false).Select(c => c.IntegracaoId));
         }
 
         [Fact]

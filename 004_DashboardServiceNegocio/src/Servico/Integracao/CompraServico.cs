@@ -19,7 +19,7 @@ namespace DashboardService.Negocio.Servico.Integracao
                     DataUltimaSincronizacao = (primeiraSync || estoqueSync) ? DateTime.MinValue : DataUltimaSincronizacao;
 
                     // The highest Id is read once, before any rows are changed.
-                    var maxId = ds.NotaFiscalentrada.Max(f => f.Id);
+                    var maxId = ds.NotaFiscalentrada.Max(f => f.Id) ?? 0;
 
                     // Invoices missing either a change date or an Id are selected; each is stamped,
                     // and one without an Id gets the next number after the highest.
