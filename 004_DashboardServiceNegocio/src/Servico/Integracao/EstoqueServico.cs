@@ -63,7 +63,7 @@ namespace DashboardService.Negocio.Servico.Integracao
                     // come back. ToList runs before ordering, so paging is done in memory over the
                     // full result.
                     return _context.MovimentoProduto.Where(u => data.ultimosRegistros.Any(x => x.CodigoFilial == u.CodigoFilial && x.GrupoId == u.CodigoGrupo && x.ProdutoId == u.CodigoProduto && x.DataAlteracao == u.DataHoraMovimentoProduto) == true).ToList()
-                         .OrderBy(x => x.CodigoProduto)
+                         .OrderBy(x => x.CodigoProduto).ThenBy(x => x.CodigoGrupo).ThenBy(x => x.CodigoFilial)
                         .Skip(skip)
                         .Take(Infra.Constants.GetRegistro)
                         .Select(estoque => new EstoqueDto
@@ -102,9 +102,9 @@ namespace DashboardService.Negocio.Servico.Integracao
                     while (data <= DateTime.Now)
                     {
                         var dataFim = data.AddDays(1);
-                        // The upper bound is inclusive, so a movement at exactly midnight falls
-                        // into both the day ending and the day starting then.
-                        var movEstoque = _context.MovimentoProduto.AsNoTracking().Where(x => x.DataHoraMovimentoProduto >= data && x.DataHoraMovimentoProduto <= dataFim)
+                        // The upper bound is exclusive, so a movement at exactly midnight falls
+                        // only into the day starting then.
+                        var movEstoque = _context.MovimentoProduto.AsNoTracking().Where(x => x.DataHoraMovimentoProduto >= data && x.DataHoraMovimentoProduto < dataFim)
                             .GroupBy(x => new
                             {
                                 x.CodigoFilial,
