@@ -129,8 +129,9 @@ namespace DashboardService.Negocio.Servico
                 using (var client = ConexaoApi.GetHttpClient())
                 {
                     var response = client.GetAsync(Constants.URLGetCNPJ + apenasNumeros).Result;
-                    // The response body is expected to be a JSON string holding the account id;
-                    // the status code is not checked here.
+                    // An error status throws here, so its body is never taken for the account id;
+                    // a success body is a JSON string holding the account id.
+                    response.EnsureSuccessStatusCode();
                     var data = JsonConvert.DeserializeObject<string>(response.Content.ReadAsStringAsync().Result.ToString());
                     return data;
                 }
