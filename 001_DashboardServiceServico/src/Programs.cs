@@ -89,6 +89,7 @@ namespace DashboardService.Servico
 
         protected override void OnStop()
         {
+            timerProcesso?.Dispose();
             Infra.Global.AddLog("Serviço parado", OpcaoLog.Servico);
         }
 
