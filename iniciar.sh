@@ -2,11 +2,11 @@
 # Starts the service as its users run it, with what it needs from stubs/: builds, prepares
 # PostgreSQL and the database beldaria (with its one parametro row), starts the dashboard API
 # stand-in on 127.0.0.1:5080 and runs Dashboard_Servico.exe under mono-service.
-# Log: 001_DashboardServiceServico/bin/Debug/net48/Dashboard_Servico.log; packages: execucao/pacotes.
+# Log: DashboardService.Servico/bin/Debug/net48/Dashboard_Servico.log; packages: execucao/pacotes.
 # Stop: kill $(cat execucao/servico.lock); kill $(cat execucao/api.pid)
 set -euo pipefail
 cd "$(dirname "$0")"
-bin=001_DashboardServiceServico/bin/Debug/net48
+bin=DashboardService.Servico/bin/Debug/net48
 bash stubs/preparar.sh beldaria
 dotnet build DashboardServico.sln
 PGPASSWORD=YOUR_DB_PASSWORD psql -q -h 127.0.0.1 -U sistema -d beldaria -c "INSERT INTO data.parametro (razaosocialempresa, cnpjempresa)

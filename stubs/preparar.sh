@@ -18,5 +18,5 @@ sql() { su postgres -c "psql -qAt -v ON_ERROR_STOP=1 -c \"$1\""; }
 if [ -z "$(sql "SELECT 1 FROM pg_database WHERE datname='$banco'")" ]; then
   sql "CREATE DATABASE $banco OWNER sistema"
   sql "ALTER DATABASE $banco SET bytea_output = 'escape'"
-  psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sistema -d "$banco" -f "$raiz/002_DashboardServiceDominio/schema.sql"
+  psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sistema -d "$banco" -f "$raiz/DashboardService.Dominio/schema.sql"
 fi
