@@ -19,18 +19,14 @@ namespace DashboardService.Negocio.Servico
     /// </summary>
     public class PacoteServico
     {
-        #region /*Pacotes*/
-
-        /*Pacotes*/
+        #region Pacotes
 
         #region MontarPacoteLocalizacao
-
-        /*MontarPacoteLocalizacao*/
 
         public PacoteLocalizacaoDto MontarPacoteLocalizacao(
             DateTime ultimaSincronizada,
             Guid contaId,
-            int take,
+            int skip,
             bool primeiraSync,
             bool estoqueSync)
         {
@@ -44,19 +40,17 @@ namespace DashboardService.Negocio.Servico
             {
                 // The ABC curve query gets only the offset, with no date filter, so it is paged
                 // the same way regardless of primeiraSync.
-                var pacoteLocalizacaoDto = new PacoteLocalizacaoDto
+                return new PacoteLocalizacaoDto
                 {
                     ContaId = contaId,
-                    CidadesDto = cidadeServico.Get(ultimaSincronizada, take, primeiraSync),
-                    BairrosDto = bairroServico.Get(ultimaSincronizada, take, primeiraSync),
-                    EstadosDto = estadoServico.Get(ultimaSincronizada, take, primeiraSync),
-                    PaisesDto = paisServico.Get(ultimaSincronizada, take, primeiraSync),
-                    UnidadeMedidasDto = unidadeMedidaServico.Get(ultimaSincronizada, take, primeiraSync, estoqueSync),
-                    GruposProdutoDto = grupoProdutoServico.Get(ultimaSincronizada, take, primeiraSync, estoqueSync),
-                    CurvaAbcDto = estoqueServico.GetCurvaAbc(take)
+                    CidadesDto = cidadeServico.Get(ultimaSincronizada, skip, primeiraSync),
+                    BairrosDto = bairroServico.Get(ultimaSincronizada, skip, primeiraSync),
+                    EstadosDto = estadoServico.Get(ultimaSincronizada, skip, primeiraSync),
+                    PaisesDto = paisServico.Get(ultimaSincronizada, skip, primeiraSync),
+                    UnidadeMedidasDto = unidadeMedidaServico.Get(ultimaSincronizada, skip, primeiraSync, estoqueSync),
+                    GruposProdutoDto = grupoProdutoServico.Get(ultimaSincronizada, skip, primeiraSync, estoqueSync),
+                    CurvaAbcDto = estoqueServico.GetCurvaAbc(skip)
                 };
-
-                return pacoteLocalizacaoDto;
             }
         }
 
@@ -64,12 +58,10 @@ namespace DashboardService.Negocio.Servico
 
         #region MontarPacoteVisitador
 
-        /*MontarPacoteVisitador*/
-
         public PacoteVisitadorDto MontarPacoteVisitador(
             DateTime ultimaSincronizada,
             Guid contaId,
-            int take,
+            int skip,
             bool primeiraSync,
             bool estoqueSync)
         {
@@ -79,21 +71,19 @@ namespace DashboardService.Negocio.Servico
             using (var vendedorServico = new VendedorServico())
             using (var filialServico = new FilialServico())
             {
-                var pacoteVisitadorDto = new PacoteVisitadorDto
+                return new PacoteVisitadorDto
                 {
                     ContaId = contaId,
                     VisitadoresDto =
-                        visitadorServico.Get(ultimaSincronizada, take, primeiraSync),
+                        visitadorServico.Get(ultimaSincronizada, skip, primeiraSync),
                     MedicosDto =
-                        medicoServico.Get(ultimaSincronizada, take, primeiraSync),
+                        medicoServico.Get(ultimaSincronizada, skip, primeiraSync),
                     ClientesDto =
-                        clienteServico.Get(ultimaSincronizada, take, primeiraSync),
+                        clienteServico.Get(ultimaSincronizada, skip, primeiraSync),
                     VendedoresDto =
-                        vendedorServico.Get(ultimaSincronizada, take, primeiraSync),
-                    FiliaisDto = filialServico.Get(ultimaSincronizada, take, primeiraSync, estoqueSync)
+                        vendedorServico.Get(ultimaSincronizada, skip, primeiraSync),
+                    FiliaisDto = filialServico.Get(ultimaSincronizada, skip, primeiraSync, estoqueSync)
                 };
-
-                return pacoteVisitadorDto;
             }
         }
 
@@ -101,12 +91,10 @@ namespace DashboardService.Negocio.Servico
 
         #region MontarPacoteVenda
 
-        /*MontarPacoteVenda*/
-
         public PacoteVendaDto MontarPacoteVenda(
             DateTime ultimaSincronizada,
             Guid contaId,
-            int take,
+            int skip,
             bool primeiraSync,
             bool estoqueSync,
             DateTime? dataInicioSincronizacaoVendas = null)
@@ -117,17 +105,15 @@ namespace DashboardService.Negocio.Servico
             {
                 // Sales and purchases from this page are later read by the caller to drive the
                 // product package, so these two lists must keep their IntegracaoId set.
-                var pacoteVendaDto = new PacoteVendaDto
+                return new PacoteVendaDto
                 {
                     ContaId = contaId,
-                    VendasDto = vendaServico.Get(ultimaSincronizada, take, dataInicioSincronizacaoVendas),
+                    VendasDto = vendaServico.Get(ultimaSincronizada, skip, dataInicioSincronizacaoVendas),
                     EstoquesDto =
-                        estoqueServico.Get(ultimaSincronizada, take, primeiraSync, estoqueSync),
-                    MovimentoEstoqueDto = estoqueServico.GetSaldoDia(ultimaSincronizada, take, primeiraSync, estoqueSync),
-                    ComprasDto = compraServico.Get(ultimaSincronizada, take, primeiraSync, estoqueSync)
+                        estoqueServico.Get(ultimaSincronizada, skip, primeiraSync, estoqueSync),
+                    MovimentoEstoqueDto = estoqueServico.GetSaldoDia(ultimaSincronizada, skip, primeiraSync, estoqueSync),
+                    ComprasDto = compraServico.Get(ultimaSincronizada, skip, primeiraSync, estoqueSync)
                 };
-
-                return pacoteVendaDto;
             }
         }
 
@@ -135,33 +121,27 @@ namespace DashboardService.Negocio.Servico
 
         #region MontarPacoteProdutos
 
-        /*MontarPacoteProdutos*/
-
-        public PacoteProdutoDto MontarPacoteProdutos(List<long> listaVenda, Guid contaId, int take, List<int> listaCompra)
+        public PacoteProdutoDto MontarPacoteProdutos(List<long> listaVenda, Guid contaId, int skip, List<int> listaCompra)
         {
             using (var itemVendaServico = new ItemVendaServico())
             using (var formulaVendaServico = new FormulaVendaServico())
             using (var itemFormulaVendaServico = new ItemFormulaVendaServico())
             using (var itemCompraServico = new ItemCompraServico())
             {
-                var pacoteProdutoDto = new PacoteProdutoDto
+                return new PacoteProdutoDto
                 {
                     ContaId = contaId,
-                    FormulasDto = formulaVendaServico.Get(listaVenda, take),
-                    ItensDto = itemVendaServico.Get(listaVenda, take),
-                    ItensFormulaVendaDto = itemFormulaVendaServico.Get(listaVenda, take),
-                    ItensCompraDto = itemCompraServico.Get(listaCompra, take)
+                    FormulasDto = formulaVendaServico.Get(listaVenda, skip),
+                    ItensDto = itemVendaServico.Get(listaVenda, skip),
+                    ItensFormulaVendaDto = itemFormulaVendaServico.Get(listaVenda, skip),
+                    ItensCompraDto = itemCompraServico.Get(listaCompra, skip)
                 };
-
-                return pacoteProdutoDto;
             }
         }
 
         #endregion MontarPacoteProdutos
 
         #region MontarPacoteEstoque
-
-        /*MontarPacoteEstoque*/
 
         public PacoteEstoqueDto MontarPacoteEstoque(
             DateTime ultimaSincronizada,
@@ -199,7 +179,7 @@ namespace DashboardService.Negocio.Servico
 
         #endregion MontarPacoteEstoque
 
-        #endregion /*Pacotes*/
+        #endregion Pacotes
     }
 
     #endregion Public Classes
