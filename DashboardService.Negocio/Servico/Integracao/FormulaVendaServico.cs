@@ -23,50 +23,50 @@ namespace DashboardService.Negocio.Servico.Integracao
 					// listaVenda.Contains is translated by Entity Framework into an IN list over
 					// CodigoVenda, so the number of sale codes passed in sets the size of that
 					// list. An empty list matches no formula and returns an empty page.
-					return (from fomulaVenda in cxt.FormulaVenda.AsNoTracking()
+					return (from formulaVenda in cxt.FormulaVenda.AsNoTracking()
 							.Where(x => listaVenda.Contains(x.CodigoVenda)).OrderBy(x => x.CodigoVenda).ThenBy(x => x.CodigoFormulaVenda).Skip(skip).Take(Constants.GetRegistro)
 							select new FormulaVendaDto
 							{
 								// Ordering is by sale code and then formula code, so paging with Skip
 								// keeps one order within a sale. Long codes are cast to int before
 								// ToString, so a value above int.MaxValue does not keep its digits.
-								IntegracaoId = ((int)fomulaVenda.CodigoFormulaVenda).ToString(),
-								CodigoVenda = ((int)fomulaVenda.CodigoVenda).ToString(),
-								CodigoMedico = ((int)fomulaVenda.CodigoMedico).ToString(),
-								CodigoVisitador = ((int)fomulaVenda.CodigoVisitador).ToString(),
-								CodigoFilialProducao = ((int)fomulaVenda.CodigoFilialProducao).ToString(),
-								PercentualAcrescimoFormula = fomulaVenda.PercentualAcrescimoFormula,
-								PercentualComissaoFormula = fomulaVenda.PercentualComissaoFormula,
-								PercentualDescontoFormula = fomulaVenda.PercentualDescontoFormula,
-								QuantidadeCalculadaCapsulas = fomulaVenda.QuantidadeCalculadaCapsulas,
-								QuantidadeCapsulasFormula = fomulaVenda.QuantidadeCapsulasFormula,
-								QuantidadeFormula = fomulaVenda.QuantidadeFormula,
-								QuantidadeVezesFormula = fomulaVenda.QuantidadeVezesFormula,
-								SiglaUnidade = fomulaVenda.SiglaUnidade,
-								SiglaUnidadeDose = fomulaVenda.SiglaUnidadeDose,
-								ValorAcrescimoFormula = fomulaVenda.ValorAcrescimoFormula,
-								ValorBrutoFormula = fomulaVenda.ValorBrutoFormula,
-								ValorComplementoMinimo = fomulaVenda.ValorComplementoMinimo,
-								ValorCustoAssociacaoFormula = fomulaVenda.ValorCustoAssociacaoFormula,
-								ValorCustoExcipienteFormula = fomulaVenda.ValorCustoExcipienteFormula,
-								ValorCustoFormula = fomulaVenda.ValorCustoFormula,
-								ValorDescontoFormula = fomulaVenda.ValorDescontoFormula,
-								ValorEmbalagemFormula = fomulaVenda.ValorEmbalagemFormula,
-								ValorExcipienteFormula = fomulaVenda.ValorExcipienteFormula,
-								ValorFormaFormula = fomulaVenda.ValorFormaFormula,
-								ValorLiquidoFormula = fomulaVenda.ValorLiquidoFormula,
-								ValorLiquidoVendaFormula = fomulaVenda.ValorLiquidoVendaFormula,
-								ValorMinimo = fomulaVenda.ValorMinimo,
-								ValorUnitarioFormula = fomulaVenda.ValorUnitarioFormula,
-								ValorVendaFormula = fomulaVenda.ValorVendaFormula,
-								DataEmissao = fomulaVenda.DataEmissao,
-								DataAlteracao = fomulaVenda.DataAlteracao,
-								DataDeCadastro = fomulaVenda.DataDeCadastro,
-								ValidadeFormula = fomulaVenda.ValidadeFormula,
-								ValorCustoEmbalagemFormula = fomulaVenda.ValorCustoEmbalagemFormula,
-								StatusFormula = fomulaVenda.StatusFormula,
-								CodigoFormaFarmaceutica = (int)fomulaVenda.CodigoFormaFarmaceutica,
-								VolumeBase = fomulaVenda.VolumeBase
+								IntegracaoId = ((int)formulaVenda.CodigoFormulaVenda).ToString(),
+								CodigoVenda = ((int)formulaVenda.CodigoVenda).ToString(),
+								CodigoMedico = ((int)formulaVenda.CodigoMedico).ToString(),
+								CodigoVisitador = ((int)formulaVenda.CodigoVisitador).ToString(),
+								CodigoFilialProducao = ((int)formulaVenda.CodigoFilialProducao).ToString(),
+								PercentualAcrescimoFormula = formulaVenda.PercentualAcrescimoFormula,
+								PercentualComissaoFormula = formulaVenda.PercentualComissaoFormula,
+								PercentualDescontoFormula = formulaVenda.PercentualDescontoFormula,
+								QuantidadeCalculadaCapsulas = formulaVenda.QuantidadeCalculadaCapsulas,
+								QuantidadeCapsulasFormula = formulaVenda.QuantidadeCapsulasFormula,
+								QuantidadeFormula = formulaVenda.QuantidadeFormula,
+								QuantidadeVezesFormula = formulaVenda.QuantidadeVezesFormula,
+								SiglaUnidade = formulaVenda.SiglaUnidade,
+								SiglaUnidadeDose = formulaVenda.SiglaUnidadeDose,
+								ValorAcrescimoFormula = formulaVenda.ValorAcrescimoFormula,
+								ValorBrutoFormula = formulaVenda.ValorBrutoFormula,
+								ValorComplementoMinimo = formulaVenda.ValorComplementoMinimo,
+								ValorCustoAssociacaoFormula = formulaVenda.ValorCustoAssociacaoFormula,
+								ValorCustoExcipienteFormula = formulaVenda.ValorCustoExcipienteFormula,
+								ValorCustoFormula = formulaVenda.ValorCustoFormula,
+								ValorDescontoFormula = formulaVenda.ValorDescontoFormula,
+								ValorEmbalagemFormula = formulaVenda.ValorEmbalagemFormula,
+								ValorExcipienteFormula = formulaVenda.ValorExcipienteFormula,
+								ValorFormaFormula = formulaVenda.ValorFormaFormula,
+								ValorLiquidoFormula = formulaVenda.ValorLiquidoFormula,
+								ValorLiquidoVendaFormula = formulaVenda.ValorLiquidoVendaFormula,
+								ValorMinimo = formulaVenda.ValorMinimo,
+								ValorUnitarioFormula = formulaVenda.ValorUnitarioFormula,
+								ValorVendaFormula = formulaVenda.ValorVendaFormula,
+								DataEmissao = formulaVenda.DataEmissao,
+								DataAlteracao = formulaVenda.DataAlteracao,
+								DataDeCadastro = formulaVenda.DataDeCadastro,
+								ValidadeFormula = formulaVenda.ValidadeFormula,
+								ValorCustoEmbalagemFormula = formulaVenda.ValorCustoEmbalagemFormula,
+								StatusFormula = formulaVenda.StatusFormula,
+								CodigoFormaFarmaceutica = (int)formulaVenda.CodigoFormaFarmaceutica,
+								VolumeBase = formulaVenda.VolumeBase
 							}).ToList();
 				}
 				catch (Exception ex)

@@ -44,20 +44,20 @@ namespace DashboardService.Negocio.Servico.Integracao
                     // The query is read-only and untracked. Ordering by the salesperson code gives
                     // Skip and Take a fixed sequence.
                     return _contexto.Vendedor.AsNoTracking()
-                        .Where(m => m.DataAlteracao >= DataUltimaSincronizacao)
+                        .Where(v => v.DataAlteracao >= DataUltimaSincronizacao)
                         .OrderBy(x => x.CodigoVendedor)
                         .Skip(skip)
                         .Take(Constants.GetRegistro)
-                        .Select(medico => new VendedorDto()
+                        .Select(vendedor => new VendedorDto()
                         {
-                            IntegracaoId = ((int)medico.CodigoVendedor).ToString(),
-                            CodigoCidade = ((int)medico.CodigoCidade).ToString(),
-                            Email = medico.Email,
-                            Sexo = medico.Sexo,
-                            NomeAbreviado = medico.NomeAbreviado,
-                            NomeVendedor = medico.NomeVendedor,
-                            DataAlteracao = medico.DataAlteracao,
-                            DataDeCadastro = medico.DataDeCadastro
+                            IntegracaoId = ((int)vendedor.CodigoVendedor).ToString(),
+                            CodigoCidade = ((int)vendedor.CodigoCidade).ToString(),
+                            Email = vendedor.Email,
+                            Sexo = vendedor.Sexo,
+                            NomeAbreviado = vendedor.NomeAbreviado,
+                            NomeVendedor = vendedor.NomeVendedor,
+                            DataAlteracao = vendedor.DataAlteracao,
+                            DataDeCadastro = vendedor.DataDeCadastro
                         })
                         .ToList();
                 }
