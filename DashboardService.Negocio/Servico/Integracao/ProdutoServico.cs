@@ -176,7 +176,7 @@ namespace DashboardService.Negocio.Servico.Integracao
 
             try
             {
-                using (DbCommand command = ((System.Data.Entity.DbContext)_contexto).Database.Connection.CreateCommand())
+                using (DbCommand command = _contexto.Database.Connection.CreateCommand())
                 {
                     command.CommandText = sql;
 
@@ -193,14 +193,14 @@ namespace DashboardService.Negocio.Servico.Integracao
 
                     // An already open connection is closed and reopened, so the command always
                     // runs on a freshly opened connection.
-                    if (((System.Data.Entity.DbContext)_contexto).Database.Connection.State != System.Data.ConnectionState.Open)
+                    if (_contexto.Database.Connection.State != System.Data.ConnectionState.Open)
                     {
-                        ((System.Data.Entity.DbContext)_contexto).Database.Connection.Open();
+                        _contexto.Database.Connection.Open();
                     }
                     else
                     {
-                        ((System.Data.Entity.DbContext)_contexto).Database.Connection.Close();
-                        ((System.Data.Entity.DbContext)_contexto).Database.Connection.Open();
+                        _contexto.Database.Connection.Close();
+                        _contexto.Database.Connection.Open();
                     }
 
                     // The command was created from this same connection, so it is normally open by
@@ -225,7 +225,7 @@ namespace DashboardService.Negocio.Servico.Integracao
 
                 try
                 {
-                    ((System.Data.Entity.DbContext)_contexto).Database.Connection.Close();
+                    _contexto.Database.Connection.Close();
                 }
                 catch { }
             }
