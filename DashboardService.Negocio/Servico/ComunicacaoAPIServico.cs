@@ -4,9 +4,11 @@ using DashboardService.Dominio.Contexto;
 using DashboardService.Dominio.Entidade;
 using DashboardService.Infra;
 using DashboardService.Negocio.Dtos;
+using DashboardService.Negocio.Dtos.BeldaRia;
 using DashboardService.Negocio.Dtos.Pacote;
 using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Entity;
 using System.IO;
@@ -132,8 +134,7 @@ namespace DashboardService.Negocio.Servico
                     // An error status throws here, so its body is never taken for the account id;
                     // a success body is a JSON string holding the account id.
                     response.EnsureSuccessStatusCode();
-                    var data = JsonConvert.DeserializeObject<string>(response.Content.ReadAsStringAsync().Result.ToString());
-                    return data;
+                    return JsonConvert.DeserializeObject<string>(response.Content.ReadAsStringAsync().Result);
                 }
             }
             catch (WebException webEx)
@@ -241,7 +242,7 @@ namespace DashboardService.Negocio.Servico
 
                 if (pacoteEstoqueDto.FormasFarmaceuticasDto == null)
                 {
-                    pacoteEstoqueDto.FormasFarmaceuticasDto = new System.Collections.Generic.List<Dtos.BeldaRia.FormaFarmaceuticaDto>();
+                    pacoteEstoqueDto.FormasFarmaceuticasDto = new List<FormaFarmaceuticaDto>();
                 }
 
                 if (!pacoteEstoqueDto.Valid())
@@ -288,9 +289,9 @@ namespace DashboardService.Negocio.Servico
         /// paging until a package is not Valid.
         /// </summary>
         private void IntegrarPacoteProduto(
-                    System.Collections.Generic.List<long> vendas,
+                    List<long> vendas,
                     Guid contaID,
-                    System.Collections.Generic.List<int> compras)
+                    List<int> compras)
         {
             Global.AddLog("Sincronização Pacote Produto iniciada.");
 
@@ -323,8 +324,8 @@ namespace DashboardService.Negocio.Servico
 
             // Ids of every sale and purchase sent are gathered here to filter the product items
             // sent afterwards.
-            var vendas = new System.Collections.Generic.List<long>();
-            var compras = new System.Collections.Generic.List<int>();
+            var vendas = new List<long>();
+            var compras = new List<int>();
 
             // Optional setting; when it is present it must parse as a date or DateTime.Parse
             // throws and the run aborts.
@@ -386,7 +387,7 @@ namespace DashboardService.Negocio.Servico
                 // not count toward Valid().
                 if (pacoteVisitadorDto.FiliaisDto.Count <= 1)
                 {
-                    pacoteVisitadorDto.FiliaisDto = new System.Collections.Generic.List<Dtos.BeldaRia.FilialDto>();
+                    pacoteVisitadorDto.FiliaisDto = new List<FilialDto>();
                 }
 
                 if (!pacoteVisitadorDto.Valid())
