@@ -22,12 +22,11 @@ namespace DashboardService.Infra
                         // Every HOST= line is processed, so the last one in the file wins.
                         while (arquivo.EndOfStream == false)
                         {
-                            string CaminhoPasta = string.Empty;
-                            CaminhoPasta = arquivo.ReadLine();
+                            string linha = arquivo.ReadLine();
 
-                            if (CaminhoPasta.Contains("HOST="))
+                            if (linha.Contains("HOST="))
                             {
-                                string host = CaminhoPasta.Trim();
+                                string host = linha.Trim();
                                 string[] dirHost = host.Split('=')[1].Split('/');
                                 // Splits the whole line on '/', so a slash before the host part
                                 // would shift the database name.
