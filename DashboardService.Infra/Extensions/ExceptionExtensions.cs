@@ -21,7 +21,7 @@ namespace DashboardService.Infra.Extensions
 
             // Only this exception's message and trace; inner exceptions such as the one wrapped in
             // MSG20013 are not included.
-            return " -> " + Environment.NewLine + ex.Message.ToString() + stackTrace;
+            return " -> " + Environment.NewLine + ex.Message + stackTrace;
         }
     }
 }
