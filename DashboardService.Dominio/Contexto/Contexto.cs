@@ -34,7 +34,7 @@ namespace DashboardService.Dominio.Contexto
         public DbSet<ItemVenda> ItemVenda { get; set; }
         public DbSet<Medico> Medico { get; set; }
         public DbSet<MovimentoProduto> MovimentoProduto { get; set; }
-        public DbSet<NotaFiscalEntrada> NotaFiscalentrada { get; set; }
+        public DbSet<NotaFiscalEntrada> NotaFiscalEntrada { get; set; }
         public DbSet<Parametro> Parametro { get; set; }
         public DbSet<Produto> Produto { get; set; }
         public DbSet<UnidadeMedida> UnidadeMedida { get; set; }

@@ -19,11 +19,11 @@ namespace DashboardService.Negocio.Servico.Integracao
                     DataUltimaSincronizacao = (primeiraSync || estoqueSync) ? DateTime.MinValue : DataUltimaSincronizacao;
 
                     // The highest Id is read once, before any rows are changed.
-                    var maxId = ds.NotaFiscalentrada.Max(f => f.Id) ?? 0;
+                    var maxId = ds.NotaFiscalEntrada.Max(f => f.Id) ?? 0;
 
                     // Invoices missing either a change date or an Id are selected; each is stamped,
                     // and one without an Id gets the next number after the highest.
-                    var semData = ds.NotaFiscalentrada.Where(x => !x.DataAlteracao.HasValue || !x.Id.HasValue).ToList();
+                    var semData = ds.NotaFiscalEntrada.Where(x => !x.DataAlteracao.HasValue || !x.Id.HasValue).ToList();
 
                     if (semData.Count > 0)
                     {
@@ -37,7 +37,7 @@ namespace DashboardService.Negocio.Servico.Integracao
 
                     // Pages are ordered by Id, so the Id given to unnumbered rows above decides
                     // where they fall in the paging.
-                    return ds.NotaFiscalentrada.AsNoTracking().Where(x => x.DataAlteracao >= DataUltimaSincronizacao)
+                    return ds.NotaFiscalEntrada.AsNoTracking().Where(x => x.DataAlteracao >= DataUltimaSincronizacao)
                                                             .OrderBy(x => x.Id).Skip(skip).Take(Constants.GetRegistro)
                             .Select(x => new CompraDto()
                             {
