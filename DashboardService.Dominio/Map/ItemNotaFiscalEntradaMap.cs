@@ -10,7 +10,7 @@ namespace DashboardService.Dominio.Map
             ToTable("itemnotafiscalentrada", "data");
             // The key takes the item's group and product, so each product line of one note, supplier
             // and operation time is its own entity to Entity Framework.
-            this.HasKey(i => new { i.Serie, i.Numero, i.HoraOperacao, i. DataOperacao, i.CodigoFornecedor, i.CodigoGrupo, i.CodigoProduto});
+            this.HasKey(i => new { i.Serie, i.Numero, i.HoraOperacao, i.DataOperacao, i.CodigoFornecedor, i.CodigoGrupo, i.CodigoProduto});
             Property(i => i.Serie).HasColumnName("serienota");
             Property(i => i.Numero).HasColumnName("numeronota");
             Property(i => i.HoraOperacao).HasColumnName("horaoperacao");

@@ -1,7 +1,6 @@
 using DashboardService.Dominio.Contexto;
 using DashboardService.Infra;
 using DashboardService.Negocio.Dtos.BeldaRia;
-using pb = DashboardService.Dominio.Entidade;
 using System;
 using System.Collections.Generic;
 using System.Linq;

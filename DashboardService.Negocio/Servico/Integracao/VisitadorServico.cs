@@ -27,8 +27,7 @@ namespace DashboardService.Negocio.Servico.Integracao
                     DataUltimaSincronizacao = primeiraSync ? DateTime.MinValue : DataUltimaSincronizacao;
                     // Rows with no change date would never match the date filter below, so they
                     // are stamped first to make them visible to this and later syncs.
-                    List<Visitador>
-                    Visitadores = ds.Visitador.Where(x => x.DataAlteracao == null).ToList();
+                    List<Visitador> Visitadores = ds.Visitador.Where(x => x.DataAlteracao == null).ToList();
 
                     if (Visitadores.Count > 0)
                     {
