@@ -6,7 +6,7 @@ using Xunit;
 namespace DashboardServico.Tests
 {
     /// <summary>
-    /// Job 2: BuscarCaminhoBanco on INI files that the test writes where the config points.
+    /// BuscarCaminhoBanco on INI files that the test writes where the config points.
     /// </summary>
     public class BeldaRiaTests
     {

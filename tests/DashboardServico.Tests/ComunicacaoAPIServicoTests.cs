@@ -8,7 +8,7 @@ using Xunit;
 namespace DashboardServico.Tests
 {
     /// <summary>
-    /// Jobs 3 to 10: whole syncs, as the service runs them, against the test database and the API
+    /// Whole syncs, as the service runs them, against the test database and the API
     /// stand-in.
     /// </summary>
     public class ComunicacaoAPIServicoTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace DashboardServico.Tests
 {
     /// <summary>
-    /// Job 11: Global.AddLog maps each OpcaoLog to its log4net level, and GetDetalheErro.
+    /// Global.AddLog maps each OpcaoLog to its log4net level, and GetDetalheErro.
     /// </summary>
     public class LogTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace DashboardServico.Tests
 {
     /// <summary>
-    /// Job 1: the built Dashboard_Servico.exe under mono-service, as iniciar.sh runs it, against the
+    /// The built Dashboard_Servico.exe under mono-service, as iniciar.sh runs it, against the
     /// test database and the API stand-in. The exe is run from a copy of this folder, with its own
     /// INI file and its config pointed at the stand-in's test port.
     /// </summary>
