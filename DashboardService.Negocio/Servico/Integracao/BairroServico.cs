@@ -54,7 +54,7 @@ namespace DashboardService.Negocio.Servico.Integracao
 
                     // Ordering by Codigo keeps Skip/Take pages stable between calls; without it
                     // the offsets could skip or repeat rows.
-                    var bairros = contexto.Bairro
+                    return contexto.Bairro
                         .Where(x => x.DataAlteracao >= DataUltimaSincronizacao)
                         .OrderBy(x => x.Codigo)
                         .Skip(skip)
@@ -67,7 +67,6 @@ namespace DashboardService.Negocio.Servico.Integracao
                             DataDeCadastro = bairro.DataDeCadastro
                         })
                         .ToList();
-                    return bairros;
                 }
                 catch (Exception e)
                 {

@@ -48,7 +48,7 @@ namespace DashboardService.Negocio.Servico.Integracao
 
                     // AsNoTracking because this query only reads rows for projection; the ordering
                     // by Codigo keeps paging offsets consistent.
-                    var cidades = contexto.Cidade.AsNoTracking()
+                    return contexto.Cidade.AsNoTracking()
                         .Where(c => c.DataAlteracao >= DataUltimaSincronizacao)
                         .OrderBy(x => x.Codigo)
                         .Skip(skip)
@@ -62,7 +62,6 @@ namespace DashboardService.Negocio.Servico.Integracao
                             DataAlteracao = cidade.DataAlteracao
                         })
                         .ToList();
-                    return cidades;
                 }
                 catch (System.Exception e)
                 {
